@@ -20,6 +20,9 @@ check() { if [ $? = 0 ]; then pass=$((pass + 1)); else fail=$((fail + 1)); echo 
 get 1; has 'EnableListNo" checked.*value="Tasks" name="txtListURL" disabled' '1 False'; check "visible list"
 get 3; has 'EnableListYes" checked.*value="Archive" name="txtListURL" id' '3 True'; check "hidden list"
 save 1 -d Hide=EnableListYes; has $'Location: /\r' '1 True Tasks'; check "hiding"
+p=$(curl -s ${url%/*}/hdnlsts.aspx); links=$(grep -o 'MoreSettings.aspx?List=.*</a>' <<<"$p")
+[ "$links" = "$(awk '$2 == "True" { print "MoreSettings.aspx?List=" $1 "\">" $3 "</a>" }' $lists)" ] && [[ $links == *Tasks* ]]
+check "hidden lists"
 save 3 -d Hide=EnableListNo -d txtListURL=Old; has $'Location: /Lists/Old\r' '3 False Old'; check "renaming"
 save 1 -d Hide=EnableListYes -d txtListURL=Documents; has 'the URL name Documents.' '1 True Tasks'; check "name taken"
 curl -s $url | grep -q InvalidQueryString; check "no List"
