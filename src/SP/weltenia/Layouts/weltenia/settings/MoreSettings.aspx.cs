@@ -42,8 +42,8 @@ namespace weltenia.SharePoint.List
             {
                 if (m_ListURL == null)
                 {
-                    SPFolder _lsrf = Web.Lists[new Guid(Request.QueryString.GetValues("List")[0])].RootFolder;
-                    m_ListURL = Site.Url + _lsrf.ServerRelativeUrl.Replace(_lsrf.Name, "");
+                    SPFolder _rootFolder = Web.Lists[new Guid(Request.QueryString.GetValues("List")[0])].RootFolder;
+                    m_ListURL = Site.Url + _rootFolder.ServerRelativeUrl.Replace(_rootFolder.Name, "");
                 }
                 return m_ListURL;
 
@@ -87,14 +87,14 @@ namespace weltenia.SharePoint.List
                 else RedirectTo = List.DefaultViewUrl;
                 if (List.RootFolder.Name.ToUpper() != txtListURL.Text.ToUpper())
                 {
-                    SPFolder _lsrf = List.RootFolder;
-                    int _nameIndex = _lsrf.ServerRelativeUrl.LastIndexOf(_lsrf.Name);
+                    SPFolder _rootFolder = List.RootFolder;
+                    int _nameIndex = _rootFolder.ServerRelativeUrl.LastIndexOf(_rootFolder.Name);
                     string _NewURL = _nameIndex >= 0
-                        ? _lsrf.ServerRelativeUrl.Substring(0, _nameIndex) + txtListURL.Text
-                        : _lsrf.ServerRelativeUrl.Replace(_lsrf.Name, txtListURL.Text);
-                    _lsrf.MoveTo(_NewURL);
+                        ? _rootFolder.ServerRelativeUrl.Substring(0, _nameIndex) + txtListURL.Text
+                        : _rootFolder.ServerRelativeUrl.Replace(_rootFolder.Name, txtListURL.Text);
+                    _rootFolder.MoveTo(_NewURL);
                     if (EnableListYes.Checked == false)
-                        RedirectTo = _lsrf.ServerRelativeUrl.ToString();
+                        RedirectTo = _rootFolder.ServerRelativeUrl.ToString();
 
                 }
                 Response.Redirect(RedirectTo);
