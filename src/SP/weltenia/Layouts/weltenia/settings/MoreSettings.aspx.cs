@@ -94,7 +94,7 @@ namespace weltenia.SharePoint.List
                         : _rootFolder.ServerRelativeUrl.Replace(_rootFolder.Name, txtListURL.Text);
                     _rootFolder.MoveTo(_NewURL);
                     if (EnableListYes.Checked == false)
-                        RedirectTo = _rootFolder.ServerRelativeUrl.ToString();
+                        RedirectTo = _rootFolder.ServerRelativeUrl;
 
                 }
                 Response.Redirect(RedirectTo);
